@@ -23,14 +23,14 @@ public class MainCamera : MonoBehaviour {
         defaultPos = Camera.main.transform.position;
         camera_z = Camera.main.transform.position.z;
         // Size is set before the first Update compares screen heights.
-        ReflashCameraSize();
+        RefreshCameraSize();
     }
 
     // Update is called once per frame
     void Update () {
         // The height is checked every frame, so rotating the screen re-zooms the camera.
         if (screen_height != Screen.height) {
-            ReflashCameraSize();
+            RefreshCameraSize();
         }
         if (move == false) { return; }
         float nowTime = (Time.time - startTime) * speed;
@@ -40,7 +40,7 @@ public class MainCamera : MonoBehaviour {
         Camera.main.transform.position = Vector3.Lerp(oriPos, targetPos, rate);
     }
 
-    private void ReflashCameraSize() {
+    private void RefreshCameraSize() {
         screen_height = Screen.height;
         // Landscape gets the smaller orthographic size.
         if (Screen.width > screen_height) {

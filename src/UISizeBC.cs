@@ -8,7 +8,7 @@ public class UISizeBC : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		Reflash();
+		Refresh();
 	}
 	
 	// Update is called once per frame
@@ -16,11 +16,11 @@ public class UISizeBC : MonoBehaviour
 	{
 		if(screen_width != Screen.width)
 		{
-			Reflash();
+			Refresh();
 		}
 	}
 
-	private void Reflash()
+	private void Refresh()
 	{
 		screen_width = Screen.width;
 

@@ -11,7 +11,7 @@ public class UISizeBarBG : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		Reflash();
+		Refresh();
 	}
 	
 	// Update is called once per frame
@@ -19,11 +19,11 @@ public class UISizeBarBG : MonoBehaviour
 	{
 		if(screen_width != Screen.width)
 		{
-			Reflash();
+			Refresh();
 		}
 	}
 
-	private void Reflash()
+	private void Refresh()
 	{
 		screen_width = Screen.width;
 

@@ -19,11 +19,11 @@ public class UISizeBestScore : MonoBehaviour
 		// does nothing.
 		if(screen_width != Screen.width)
 		{
-			Reflash();
+			Refresh();
 		}
 	}
 
-	private void Reflash()
+	private void Refresh()
 	{
 		screen_width = Screen.width;
 

@@ -6,17 +6,17 @@ public class UISizeRB : MonoBehaviour {
     float screen_min;
     
     void Start() {
-        Reflash();
+        Refresh();
     }
     
     void Update() {
         // Only the width is compared, so a height-only change does not trigger a relayout.
         if (screen_width != Screen.width) {
-            Reflash();
+            Refresh();
         }
     }
     
-    void Reflash() {
+    void Refresh() {
         screen_width = Screen.width;
         if (Screen.width < Screen.height) {
             screen_min = Screen.width;

@@ -14,11 +14,11 @@ public class UISizeScore : MonoBehaviour {
     
     void Update() {
         if (screen_width != Screen.width) {
-            Reflash();
+            Refresh();
         }
     }
     
-    void Reflash() {
+    void Refresh() {
         screen_width = Screen.width;
         if (Screen.width < Screen.height) {
             screen_min = Screen.width;

@@ -7,16 +7,16 @@ public class UISizeTitle : MonoBehaviour {
     float screen_max;
     
     void Start() {
-        Reflash();
+        Refresh();
     }
     
     void Update() {
         if (screen_width != Screen.width) {
-            Reflash();
+            Refresh();
         }
     }
     
-    void Reflash() {
+    void Refresh() {
         screen_width = Screen.width;
         if (Screen.width < Screen.height) {
             screen_min = Screen.width;
