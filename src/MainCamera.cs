@@ -68,7 +68,7 @@ public class MainCamera : MonoBehaviour {
     public void MoveLeftUp() {
         oriPos = Camera.main.transform.position;
         // Offsets build on the previous target, so quick presses never drop a step.
-        targetPos = targetPos + new Vector3(-1, 0.55f, 0);
+        targetPos = targetPos + new Vector3(-Constants.stair_width, Constants.stair_height, 0);
         startTime = Time.time;
         distance = Vector3.Distance(oriPos, targetPos);
         move = true;
@@ -76,7 +76,7 @@ public class MainCamera : MonoBehaviour {
 
     public void MoveRightUp() {
         oriPos = Camera.main.transform.position;
-        targetPos = targetPos + new Vector3(1, 0.55f, 0);
+        targetPos = targetPos + new Vector3(Constants.stair_width, Constants.stair_height, 0);
         startTime = Time.time;
         distance = Vector3.Distance(oriPos, targetPos);
         move = true;

@@ -41,11 +41,11 @@ public class Player : MonoBehaviour {
     }
 
     public void MoveLeftUp() {
-        Move(new Vector3(-1, 0.55f, 0));
+        Move(new Vector3(-Constants.stair_width, Constants.stair_height, 0));
     }
 
     public void MoveRightUp() {
-        Move(new Vector3(1, 0.55f, 0));
+        Move(new Vector3(Constants.stair_width, Constants.stair_height, 0));
     }
 
     private void Move(Vector3 _step) {

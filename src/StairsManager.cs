@@ -16,9 +16,9 @@ public class StairsManager : MonoBehaviour
 	private int dirCount;
 
 	/// <summary>
-	/// Ring of 22 slots; the 22 in ResetList, AddList and AddTargetStair must match this size.
+	/// Ring of Constants.max_stair slots, walked by ResetList, AddList and AddTargetStair.
 	/// </summary>
-	GameObject[] list = new GameObject[22];
+	GameObject[] list = new GameObject[Constants.max_stair];
 	private int currentList;
 
 	private int targetStair;
@@ -67,7 +67,7 @@ public class StairsManager : MonoBehaviour
 
 	private void ResetList()
 	{
-		for(int i=0;i<22;i++)
+		for(int i=0;i<Constants.max_stair;i++)
 		{
 			if(list[i])
 			{
@@ -89,7 +89,7 @@ public class StairsManager : MonoBehaviour
 		{
 			// One grid step is 1 unit across and 0.55 up; the first stair (-1,-4) lands at
 			// (-1,-2.2).
-			Vector3 p = new Vector3(currentX*(1.0f),currentY*(0.55f),0.0f);
+			Vector3 p = new Vector3(currentX*Constants.stair_width,currentY*Constants.stair_height,0.0f);
 			GameObject g = GameObject.Instantiate(stair,p,Quaternion.identity) as GameObject;
 
 			AddList(g);
@@ -131,14 +131,14 @@ public class StairsManager : MonoBehaviour
 
 		list[currentList] = g1;
 		currentList++;
-		currentList %= 22;
+		currentList %= Constants.max_stair;
 	 }
 
 	public void AddStair()
 	{
 		bool ni = true;
 
-		Vector3 p = new Vector3(currentX*(1.0f),currentY*(0.55f),0.0f);
+		Vector3 p = new Vector3(currentX*Constants.stair_width,currentY*Constants.stair_height,0.0f);
 		GameObject g = GameObject.Instantiate(stair,p,Quaternion.identity) as GameObject;
 
 		AddList(g);
@@ -177,7 +177,7 @@ public class StairsManager : MonoBehaviour
 	{
 		// Walks the same 22-slot ring as AddList, so it must advance once per stair reached.
 		targetStair++;
-		targetStair %= 22;
+		targetStair %= Constants.max_stair;
 	}
 
 	public void AddFloorCount()

@@ -41,7 +41,7 @@ public class GameTests {
         Vector3 last = Player.instance.transform.position;
         bool left = true;
         for (int i = 0; i < _steps; i++) {
-            Vector3 next = Object.FindObjectsOfType<Stair>().Select(s => s.transform.position).Single(p => Math.Abs(p.y - last.y - 0.55f) < 0.01f);
+            Vector3 next = Object.FindObjectsOfType<Stair>().Select(s => s.transform.position).Single(p => Math.Abs(p.y - last.y - Constants.stair_height) < 0.01f);
             output += Run(next.x < last.x == left ? "up" : "turn", "wait 0.2");
             left = next.x < last.x;
             last = next;
