@@ -102,12 +102,11 @@ public class ButtonUpDir : MonoBehaviour {
     }
 
     public void OnButtonDir() {
-        bool valid = true;
         if (disable == true) {
             return;
         }
-        // XOR with true flips the direction, then the step runs as a normal up press.
-        left = left ^ valid;
+        // Flips the direction, then the step runs as a normal up press.
+        left = !left;
         OnButtonUp();
     }
 

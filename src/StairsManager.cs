@@ -80,7 +80,6 @@ public class StairsManager : MonoBehaviour
 
 	private void MakeStair()
 	{
-		bool ni = true;
 		// The int overload excludes the maximum, so this is always 2: the first turn comes after
 		// two stairs.
 		dirCount = Random.Range(2,3);
@@ -90,13 +89,13 @@ public class StairsManager : MonoBehaviour
 			// One grid step is 1 unit across and 0.55 up; the first stair (-1,-4) lands at
 			// (-1,-2.2).
 			Vector3 p = new Vector3(currentX*Constants.stair_width,currentY*Constants.stair_height,0.0f);
-			GameObject g = GameObject.Instantiate(stair,p,Quaternion.identity) as GameObject;
+			GameObject g = GameObject.Instantiate(stair,p,Quaternion.identity);
 
 			AddList(g);
 
 			if(dirCount == 0)
 			{
-				dirLeft ^= ni;
+				dirLeft = !dirLeft;
 				// Run length is 1 to |currentX|+3, capped at 9; at x=-5 it is 1 to 8, so runs tend
 				// to lengthen away from x=0.
 				dirCount = Random.Range(0,Mathf.Abs(currentX)) + Random.Range(1,5);
@@ -136,16 +135,14 @@ public class StairsManager : MonoBehaviour
 
 	public void AddStair()
 	{
-		bool ni = true;
-
 		Vector3 p = new Vector3(currentX*Constants.stair_width,currentY*Constants.stair_height,0.0f);
-		GameObject g = GameObject.Instantiate(stair,p,Quaternion.identity) as GameObject;
+		GameObject g = GameObject.Instantiate(stair,p,Quaternion.identity);
 
 		AddList(g);
 
 		if(dirCount == 0)
 		{
-			dirLeft ^= ni;
+			dirLeft = !dirLeft;
 			dirCount = Random.Range(0,Mathf.Abs(currentX)) + Random.Range(1,5);
 
 			if(dirCount > 9)

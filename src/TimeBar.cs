@@ -102,11 +102,7 @@ public class TimeBar : MonoBehaviour
 			bar_height = Screen.width * 0.05f;
 		}
 
-		float x;
-
-		Vector3 p1 = canvas.GetComponent<RectTransform>().position;
-		x = (float)p1.x;
-
+		float x = canvas.GetComponent<RectTransform>().position.x;
 
 		float width_a = Screen.width - 40;
 		float width = width_a * _t;
@@ -114,8 +110,6 @@ public class TimeBar : MonoBehaviour
 		// With width_a 1000 and t 0.5, the bar is 500 wide and centred 250 left of the canvas, so
 		// its left end stays put.
 		float x1 = (width_a-width)*0.5f*-1 + x;
-
- 		Vector3 p = GetComponent<RectTransform>().position;
 
 		if(Screen.width < Screen.height)
 		{

@@ -18,9 +18,8 @@ namespace UnityEngine {
         }
 
         // Clones a GameObject: a fresh component of each type the original has, at the position.
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
-            GameObject source = (GameObject)original;
-            GameObject copy = new GameObject(source.name + "(Clone)", source.components.Select(c => c.GetType()).ToArray());
+        public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation) {
+            GameObject copy = new GameObject(original.name + "(Clone)", original.components.Select(c => c.GetType()).ToArray());
             copy.transform.position = position;
             return copy;
         }
